@@ -627,7 +627,7 @@ public class InputManager : MonoBehaviour
 		leftStickY = "Y axis";
 		leftStickPush = "joystick button 8";
 		// An axis name must match one defined in Unity's Input settings, or Input.GetAxis throws.
-		rightStickX = "4rd axis";
+		rightStickX = "4th axis";
 		rightStickY = "5th axis";
 		rightStickPush = "joystick button 9";
 		analogDpad = true;

@@ -304,13 +304,13 @@ public class RustyAnimationFinisher : MonoBehaviour {
     {
         isShocked = true;
         shocks[0].GetComponent<ParticleEmitter>().emit = true;
-        shocks[0].GetComponent<ParticleEmitter>().emit = true;
+        shocks[1].GetComponent<ParticleEmitter>().emit = true;
     }
     public virtual void ElectrickShockEnd()
     {
         isShocked = false;
         shocks[0].GetComponent<ParticleEmitter>().emit = false;
-        shocks[0].GetComponent<ParticleEmitter>().emit = false;
+        shocks[1].GetComponent<ParticleEmitter>().emit = false;
     }
 
     public virtual void ElectrickShockEndSound()

@@ -91,6 +91,14 @@ public class SeaBehaviour : MonoBehaviour
         //esto es un auxiliar
         currentEulerAngles = transform.localEulerAngles.x;
 
+        // The distance grows by 1 every distanceRate seconds; distanceTime holds when the next step
+        // is due.
+        if (Time.time >= distanceTime)
+        {
+            distance++;
+            distanceTime = Time.time + distanceRate;
+        }
+
         //distancia se va aumentando conforme avance la altura del mar pues
         if (distance >= checkPointsDistances[nextCheckPoint])
         {

@@ -224,5 +224,17 @@ public class SpawnerBehaviour : MonoBehaviour {//spawn behaviour
 	// Update is called once per frame
     public void Update()
     {
+        // The sea's angle falls in one slot of angleRate degrees, a respawner of the ring each.
+        // Neighbouring slots differ in parity, so angleFlag, the parity of the slot last handled,
+        // tells when the sea has turned into a new one.
+        int slot = (int)(SeaBehaviour.currentEulerAngles / angleRate) % respawnerParent.childCount;
+        if (angleFlag != (slot % 2 == 1))
+        {
+            angleFlag = !angleFlag;
+            if ((respawnerParent.GetChild(slot).GetComponent(typeof(Respawner)) as Respawner).isCoastSpawner)
+                CoastSpawner();
+            else
+                StartCoroutine(Waiter());
+        }
     }
 }
