@@ -29,13 +29,17 @@ public static class Program
 	{
 		RandomCamera randomCamera = Scenes.Intro();
 		Rigidbody cube = randomCamera.cubes.GetChild(0).GetComponent<Rigidbody>();
+		bool falling = false;
 		for (int frame = 1; frame <= 180; frame++)
 		{
 			Engine.RunFrame(Frame);
+			if (!cube.isKinematic && !falling)
+			{
+				falling = true;
+				Console.WriteLine(Time.time.ToString("0.0") + " s: the logo cubes and letters fall");
+			}
 			if (frame % 15 == 0)
 				Console.WriteLine(Time.time.ToString("0.0") + " s: camera at " + randomCamera.transform.position);
-			if (!cube.isKinematic && frame % 15 == 1 && Time.time < 4.2f)
-				Console.WriteLine(Time.time.ToString("0.0") + " s: the logo cubes and letters fall");
 		}
 	}
 

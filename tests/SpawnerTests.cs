@@ -21,6 +21,10 @@ public class SpawnerTests : SceneTest
 
 		Assert.Equal(60, scene.spawner.respawnerParent.childCount);
 		Assert.Equal(1, Tagged(scene.sea.transform, "coast"));
+		Transform coast = GameObject.FindGameObjectWithTag("coast").transform;
+		Assert.InRange(coast.childCount, 3, 4);
+		Assert.Equal(356, coast.GetChild(1).localEulerAngles.x, 2);
+		Assert.Equal(4, coast.GetChild(coast.childCount - 1).localEulerAngles.x, 2);
 		// Slots 59 to 51 have each given a piece timeForNextPiece after the sea turned into them.
 		Assert.Equal(9, Tagged(scene.sea.transform, "Island") + Tagged(scene.sea.transform, "Hazard") + Tagged(scene.sea.transform, "Boat") + Tagged(scene.sea.transform, "Veleros") + scene.spawner.animalCOG.childCount / 3);
 	}
@@ -55,6 +59,9 @@ public class SpawnerTests : SceneTest
 		PlayerController.killed = true;
 		scene.spawner.Spawner();
 		Assert.Equal(held, scene.sea.transform.childCount);
+		scene.spawner.currentPiece = pieces[3];
+		scene.spawner.SpawnCheckPoint();
+		Assert.NotNull(GameObject.FindGameObjectWithTag("Boat"));
 	}
 
 	[Fact]
