@@ -74,10 +74,7 @@ namespace UnityEngine
 		public static Quaternion AngleAxis(float angle, Vector3 axis)
 		{
 			float half = angle * Mathf.Deg2Rad / 2;
-			float length = axis.magnitude;
-			if (length == 0)
-				return identity;
-			Vector3 a = axis * ((float)Math.Sin(half) / length);
+			Vector3 a = axis * ((float)Math.Sin(half) / axis.magnitude);
 			return new Quaternion(a.x, a.y, a.z, (float)Math.Cos(half));
 		}
 
@@ -186,7 +183,7 @@ namespace UnityEngine
 	{
 		float[] m;
 
-		public float this[int row, int column] { get { return m == null ? (row == column ? 1 : 0) : m[row * 4 + column]; } }
+		public float this[int row, int column] { get { return m[row * 4 + column]; } }
 
 		public static Matrix4x4 TRS(Vector3 position, Quaternion rotation, Vector3 scale)
 		{
