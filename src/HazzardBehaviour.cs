@@ -100,7 +100,7 @@ public class HazzardBehaviour : MonoBehaviour
 		// horizontal input. The earlier move is stopped first so iTween tweens do not stack.
 		if (transform.name == "SHARK" && PC.pos >= 6 && Input.GetAxis("Horizontal") != 0f)
 		{
-			iTween.Stop(gameObject, "MoveTo");
+			iTween.Stop(transform.parent.parent.gameObject, "MoveTo");
 			iTween.MoveTo(transform.parent.parent.gameObject, new Hash { { "x", PC.transform.position.x }, { "time", sharkMoveDuration }, { "easetype", "linear" } });
 		}
 	}

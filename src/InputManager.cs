@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -165,14 +166,13 @@ public class InputManager : MonoBehaviour
 		{
 			return 0f - Input.GetAxis(InputManager.rightStickY);
 		}
-		// LT and RT read the right-stick axes, not leftTrigger or rightTrigger.
 		if (axisName == "LT")
 		{
-			return Input.GetAxis(InputManager.rightStickX);
+			return Input.GetAxis(InputManager.leftTrigger);
 		}
 		if (axisName == "RT")
 		{
-			return Input.GetAxis(InputManager.rightStickY);
+			return Input.GetAxis(InputManager.rightTrigger);
 		}
 		return 0f;
 	}
@@ -308,8 +308,8 @@ public class InputManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// In the analog modes, Down has no edge detection: it is true on every frame the axis is past
-	/// the threshold, just like GetButton.
+	/// In the analog modes, Down is true on the frame the axis passes the threshold, as Up is on
+	/// the frame it falls back, since an axis has no press or release of its own.
 	/// </summary>
 	public static bool GetButtonDown(string buttonName, int playerNumber)
 	{
@@ -318,33 +318,33 @@ public class InputManager : MonoBehaviour
 			float axis = Input.GetAxis(dPadX);
 			if (buttonName == "DPL")
 			{
-				return axis < -0.5f;
+				return AnalogEdge(buttonName, axis < -0.5f, true);
 			}
 			if (buttonName == "DPR")
 			{
-				return axis > 0.5f;
+				return AnalogEdge(buttonName, axis > 0.5f, true);
 			}
 			axis = Input.GetAxis(dPadY);
 			if (invertedYPad)
 			{
 				if (buttonName == "DPU")
 				{
-					return axis > 0.5f;
+					return AnalogEdge(buttonName, axis > 0.5f, true);
 				}
 				if (buttonName == "DPD")
 				{
-					return axis < -0.5f;
+					return AnalogEdge(buttonName, axis < -0.5f, true);
 				}
 			}
 			else
 			{
 				if (buttonName == "DPU")
 				{
-					return axis < -0.5f;
+					return AnalogEdge(buttonName, axis < -0.5f, true);
 				}
 				if (buttonName == "DPD")
 				{
-					return axis > 0.5f;
+					return AnalogEdge(buttonName, axis > 0.5f, true);
 				}
 			}
 		}
@@ -396,11 +396,11 @@ public class InputManager : MonoBehaviour
 			float axis2 = Input.GetAxis(leftTrigger);
 			if (buttonName == "SLB")
 			{
-				return axis2 > 0.7f;
+				return AnalogEdge(buttonName, axis2 > 0.7f, true);
 			}
 			if (buttonName == "SRB")
 			{
-				return axis2 < -0.7f;
+				return AnalogEdge(buttonName, axis2 < -0.7f, true);
 			}
 		}
 		else
@@ -433,10 +433,6 @@ public class InputManager : MonoBehaviour
 		return false;
 	}
 
-	/// <summary>
-	/// In the analog modes, Up is the inverse of held, not a release edge. It is true on every
-	/// frame the axis is inside the threshold, including when the stick is idle.
-	/// </summary>
 	public static bool GetButtonUp(string buttonName, int playerNumber)
 	{
 		if (analogDpad)
@@ -444,33 +440,33 @@ public class InputManager : MonoBehaviour
 			float axis = Input.GetAxis(dPadX);
 			if (buttonName == "DPL")
 			{
-				return axis > -0.5f;
+				return AnalogEdge(buttonName, axis < -0.5f, false);
 			}
 			if (buttonName == "DPR")
 			{
-				return axis < 0.5f;
+				return AnalogEdge(buttonName, axis > 0.5f, false);
 			}
 			axis = Input.GetAxis(dPadY);
 			if (invertedYPad)
 			{
 				if (buttonName == "DPU")
 				{
-					return axis < 0.5f;
+					return AnalogEdge(buttonName, axis > 0.5f, false);
 				}
 				if (buttonName == "DPD")
 				{
-					return axis > -0.5f;
+					return AnalogEdge(buttonName, axis < -0.5f, false);
 				}
 			}
 			else
 			{
 				if (buttonName == "DPU")
 				{
-					return axis > -0.5f;
+					return AnalogEdge(buttonName, axis < -0.5f, false);
 				}
 				if (buttonName == "DPD")
 				{
-					return axis < 0.5f;
+					return AnalogEdge(buttonName, axis > 0.5f, false);
 				}
 			}
 		}
@@ -522,11 +518,11 @@ public class InputManager : MonoBehaviour
 			float axis2 = Input.GetAxis(leftTrigger);
 			if (buttonName == "SLB")
 			{
-				return axis2 < 0.7f;
+				return AnalogEdge(buttonName, axis2 > 0.7f, false);
 			}
 			if (buttonName == "SRB")
 			{
-				return axis2 > -0.7f;
+				return AnalogEdge(buttonName, axis2 < -0.7f, false);
 			}
 		}
 		else
@@ -557,6 +553,23 @@ public class InputManager : MonoBehaviour
 			return Input.GetButtonUp(extraButt2);
 		}
 		return false;
+	}
+
+	// The held state of each analog button and the frame it last changed.
+	private static Dictionary<string, bool> analogHeld = new Dictionary<string, bool>();
+	private static Dictionary<string, int> analogChanged = new Dictionary<string, int>();
+
+	private static bool AnalogEdge(string buttonName, bool held, bool down)
+	{
+		bool before;
+		analogHeld.TryGetValue(buttonName, out before);
+		if (held != before)
+		{
+			analogHeld[buttonName] = held;
+			analogChanged[buttonName] = Time.frameCount;
+		}
+		int changed;
+		return held == down && analogChanged.TryGetValue(buttonName, out changed) && changed == Time.frameCount;
 	}
 
 	/// <summary>

@@ -25,8 +25,9 @@ public class Shell : MonoBehaviour
     {
         Process p = shellp(filename, arguments);
         // Output is read to the end before waiting, because a full output pipe would block the
-        // process and WaitForExit would never return. Standard error is redirected but never read,
-        // so a large error output can still stall it.
+        // process and WaitForExit would never return. Standard error is drained in the background
+        // for the same reason.
+        p.BeginErrorReadLine();
         string output = p.StandardOutput.ReadToEnd();
         p.WaitForExit();
         return output;

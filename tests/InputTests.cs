@@ -36,21 +36,28 @@ public class InputTests : SceneTest
 	}
 
 	[Fact]
-	public void AnalogDPadAndTriggersPassTheirThresholdsWithTheYInverted()
+	public void AnalogDPadAndTriggersPassTheirThresholdsOnceWithTheYInverted()
 	{
 		InputManager.SetXBoxPad();
 		Input.axes["6th axis"] = -0.6f;
 		Input.axes["7th axis"] = 0.6f;
 		Input.axes["3rd axis"] = 0.8f;
-		Assert.True(InputManager.GetButton("DPL", 0) && InputManager.GetButtonDown("DPU", 0) && InputManager.GetButton("SLB", 0));
+		Assert.True(InputManager.GetButton("DPL", 0) && InputManager.GetButtonDown("DPU", 0) && InputManager.GetButtonDown("SLB", 0));
 		Assert.False(InputManager.GetButton("DPR", 0) || InputManager.GetButtonUp("DPU", 0) || InputManager.GetButton("SRB", 0));
 		Input.axes["4th axis"] = 0.3f;
-		Assert.Equal(0.3f, InputManager.GetAxis("LT", 0));
+		Assert.Equal(0.8f, InputManager.GetAxis("LT", 0));
 
+		// Held or idle on the next frame, nothing is pressed or released again.
+		Engine.RunFrame(Frame);
+		Assert.False(InputManager.GetButtonDown("DPU", 0) || InputManager.GetButtonDown("SLB", 0) || InputManager.GetButtonUp("DPD", 0));
+
+		Engine.RunFrame(Frame);
 		Input.axes["6th axis"] = -0.4f;
 		Input.axes["7th axis"] = -0.6f;
 		Input.axes["3rd axis"] = -0.8f;
-		Assert.True(InputManager.GetButtonUp("DPL", 0) && InputManager.GetButton("DPD", 0) && InputManager.GetButtonDown("SRB", 0) && InputManager.GetButtonUp("SLB", 0));
+		Assert.True(InputManager.GetButtonUp("DPU", 0) && InputManager.GetButton("DPD", 0) && InputManager.GetButtonDown("SRB", 0) && InputManager.GetButtonUp("SLB", 0));
 		Assert.False(InputManager.GetButton("DPL", 0) || InputManager.GetButton("DPU", 0));
+		Engine.RunFrame(Frame);
+		Assert.False(InputManager.GetButtonUp("DPU", 0) || InputManager.GetButtonUp("SLB", 0));
 	}
 }

@@ -78,6 +78,11 @@ public class PlayTests : SceneTest
 		cat.StandardInput.Write("piped");
 		cat.StandardInput.Close();
 		Assert.Equal("piped", cat.StandardOutput.ReadToEnd());
+
+		// Much written to the error stream does not stall the program.
+		System.Threading.Tasks.Task<string> noisy = System.Threading.Tasks.Task.Run(() => Shell.shell("sh", "-c \"head -c 200000 /dev/zero >&2; echo done\""));
+		Assert.True(noisy.Wait(10000));
+		Assert.Equal("done\n", noisy.Result);
 	}
 
 	[Fact]

@@ -11,6 +11,7 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
+		public static int frameCount { get; internal set; }
 	}
 
 	public class WaitForSeconds
@@ -44,6 +45,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
+			Time.frameCount++;
 			foreach (MonoBehaviour behaviour in Behaviours())
 			{
 				if (!behaviour.started && IsLive(behaviour))
