@@ -559,6 +559,7 @@ public class InputManager : MonoBehaviour
 	private static Dictionary<string, bool> analogHeld = new Dictionary<string, bool>();
 	private static Dictionary<string, int> analogChanged = new Dictionary<string, int>();
 
+	// True on the frame the button is pressed, when down is true, or released, when it is false.
 	private static bool AnalogEdge(string buttonName, bool held, bool down)
 	{
 		bool before;
