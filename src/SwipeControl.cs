@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class SwipeControl : MonoBehaviour {
 	
-	Vector2 fp; //firstPressPos;
-	Vector2 lp; //lastPressPos;
+	Vector2 firstPressPos;
+	Vector2 lastPressPos;
 	public static bool swup, swdown, swleft, swright;
 	Touch[] myTouches;
 	Touch touch;
@@ -30,33 +30,33 @@ public class SwipeControl : MonoBehaviour {
 			touch = myTouches[0];
 			//firstpoint
 			if(touch.phase == TouchPhase.Began){
-				fp = touch.position;
-				lp = touch.position;
+				firstPressPos = touch.position;
+				lastPressPos = touch.position;
 				swipe= false;
 				
 			}
 				
 			//move
 			if(!swipe && touch.phase == TouchPhase.Moved){
-				lp = touch.position;
+				lastPressPos = touch.position;
 			
 				//check left or right 
-				if(fp.x - lp.x > 80){
+				if(firstPressPos.x - lastPressPos.x > 80){
 					swleft = true;
 					swipe = true;
 					
 				}
-				else if(fp.x - lp.x < - 80){
+				else if(firstPressPos.x - lastPressPos.x < - 80){
 					swright= true;
 					swipe = true;
 				}
 				
 				//check up or down
-				if(fp.y - lp.y > 80){
+				if(firstPressPos.y - lastPressPos.y > 80){
 					swdown= true;
 					swipe = true;
 				}
-				else if(fp.y - lp.y < - 80){
+				else if(firstPressPos.y - lastPressPos.y < - 80){
 					swup= true;
 					swipe = true;
 				}
