@@ -36,7 +36,7 @@ public class GameInfo : MonoBehaviour
 	{
 		// Child Friendly being checked means the game is not M rated, so the flag is inverted
 		// here.
-		isRated_M = !System.Convert.ToBoolean(GUISettingss.xRated);
+		isRated_M = !GUISettingss.xRated;
 		canShowGameOver = false;
 		PC = (PlayerController)GameObject.FindGameObjectWithTag("Rusty").GetComponent(typeof(PlayerController));
 		

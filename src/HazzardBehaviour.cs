@@ -140,27 +140,27 @@ public class HazzardBehaviour : MonoBehaviour
 
 	public virtual void JawTriggerEnabler()
 	{
-		((Collider)transform.Find("SHARK (Root)/Cabeza/Mandibula A").GetComponent<Collider>()).enabled = true;
+		transform.Find("SHARK (Root)/Cabeza/Mandibula A").GetComponent<Collider>().enabled = true;
 	}
 
 	public virtual void BoingEnabler()
 	{
-		((Collider)transform.Find("SHARK (Root)/Cabeza/Nariz").GetComponent<Collider>()).enabled = true;
+		transform.Find("SHARK (Root)/Cabeza/Nariz").GetComponent<Collider>().enabled = true;
 	}
 
 	public virtual void WhaleTailEnabler()
 	{
-		((Collider)transform.Find("Root (Ballena)/Spine 1/Spine 2/Spine 3/Cola Der 1/Cola Der 2").GetComponent<Collider>()).enabled = true;
+		transform.Find("Root (Ballena)/Spine 1/Spine 2/Spine 3/Cola Der 1/Cola Der 2").GetComponent<Collider>().enabled = true;
 	}
 
 	public virtual void WhaleNoseEnabler()
 	{
-		((Collider)transform.Find("Root (Ballena)/Cabeza/Nariz").GetComponent<Collider>()).enabled = true;
+		transform.Find("Root (Ballena)/Cabeza/Nariz").GetComponent<Collider>().enabled = true;
 	}
 
 	public virtual void WhaleWaterEnabler()
 	{
-		((Collider)transform.Find("Root (Ballena)/Cabeza/Agua 1").GetComponent<Collider>()).enabled = true;
+		transform.Find("Root (Ballena)/Cabeza/Agua 1").GetComponent<Collider>().enabled = true;
 		transform.Find("Root (Ballena)/Cabeza/VerticalSplash").gameObject.SetActive(true);
 		waterRunAudio.volume = 1f;
 		waterRunAudio.Play();
@@ -220,7 +220,7 @@ public class HazzardBehaviour : MonoBehaviour
 
 	public virtual void OctopusEneabler()
 	{
-		((Collider)transform.Find("Octopus (Root)").GetComponent<Collider>()).enabled = true;
+		transform.Find("Octopus (Root)").GetComponent<Collider>().enabled = true;
 	}
 
 	public virtual void WaterSplashUp()

@@ -140,7 +140,7 @@ public class InputManager : MonoBehaviour
 			}
 			return true;
 		}
-		UnityEngine.Debug.Log((object)"Controller not Connected");
+		UnityEngine.Debug.Log("Controller not Connected");
 		return false;
 	}
 

@@ -8,10 +8,10 @@ public class SongVoiceBehaviour : MonoBehaviour
     {
         if (PlayerController.rustyLives > 0)
         {
-            ((AudioSource)((Camera)Camera.main).GetComponent(typeof(AudioSource))).GetComponent<AudioSource>().Play();
-			((AudioSource)((Camera)Camera.main).GetComponent(typeof(AudioSource))).GetComponent<AudioSource>().volume = GUISettingss.volumeBG*0.5f;
-			((AudioSource)this.GetComponent(typeof(AudioSource))).GetComponent<AudioSource>().Play();
-			((AudioSource)this.GetComponent(typeof(AudioSource))).GetComponent<AudioSource>().volume = GUISettingss.volumeBG*0.5f;
+            ((AudioSource)Camera.main.GetComponent(typeof(AudioSource))).Play();
+			((AudioSource)Camera.main.GetComponent(typeof(AudioSource))).volume = GUISettingss.volumeBG*0.5f;
+			((AudioSource)this.GetComponent(typeof(AudioSource))).Play();
+			((AudioSource)this.GetComponent(typeof(AudioSource))).volume = GUISettingss.volumeBG*0.5f;
         }
 
         // When instructions are showing, the songs started above are stopped again along with the
@@ -20,14 +20,14 @@ public class SongVoiceBehaviour : MonoBehaviour
         {
 			
             this.GetComponent<Animation>().Stop();
-        ((AudioSource)((Camera)Camera.main).GetComponent(typeof(AudioSource))).GetComponent<AudioSource>().Stop();
-			((AudioSource)this.GetComponent(typeof(AudioSource))).GetComponent<AudioSource>().Stop();
+        ((AudioSource)Camera.main.GetComponent(typeof(AudioSource))).Stop();
+			((AudioSource)this.GetComponent(typeof(AudioSource))).Stop();
         }
     }
 
     public virtual void EndSong()
     {
-        ((AudioSource)((Camera)Camera.main).GetComponent(typeof(AudioSource))).GetComponent<AudioSource>().Stop();
+        ((AudioSource)Camera.main.GetComponent(typeof(AudioSource))).Stop();
         GetComponent<AudioSource>().Stop();
     }
     public virtual void RandomVoice()
