@@ -42,7 +42,6 @@ public class RandomCamera : MonoBehaviour
 
         }
 
-        var length = GetPathLength();
         // Dividing by the path length makes speed a distance per second rather than a fraction per
         // second, so longer paths are not flown faster.
         _speed = speed/(GetPathLength());

@@ -68,32 +68,29 @@ public class RustyAnimationFinisher : MonoBehaviour {
 				//se le está dando el efecto de shock a rusty
 				if(showShock && !PlayerController.isJelly)
 				{
-                    int _intensityLevelIncreasingAlpha = 1;
 					Color colorIncreaseAlpha;
 					//le cambio el color a las plumas de rusty
 					colorIncreaseAlpha = this.transform.GetComponent<Renderer>().materials[1].color;
-                    colorIncreaseAlpha.a = _intensityLevelIncreasingAlpha;
+                    colorIncreaseAlpha.a = 1;
 					this.transform.GetComponent<Renderer>().materials[1].color = colorIncreaseAlpha;
 				}
 				//no tiene el efecto
 				else
 				{
-                    int _intensityLevelDecreasingAlpha = 0;
 					Color colorDecreaseAlpha;
 					//le vuelve a poner las plumas normal
 					colorDecreaseAlpha = this.transform.GetComponent<Renderer>().materials[1].color;
-                    colorDecreaseAlpha.a = _intensityLevelDecreasingAlpha;
+                    colorDecreaseAlpha.a = 0;
 					this.transform.GetComponent<Renderer>().materials[1].color = colorDecreaseAlpha;
 				}
 			}
 			else if (isBombed)
 			{
                 //le pongo el efecto de las plumas rojas
-                int _intensityLevelIncreasingAlpha = 1;
                 Color colorIncreaseAlpha;
                 //le cambio el color a las plumas de rusty
                 colorIncreaseAlpha = this.transform.GetComponent<Renderer>().materials[1].color;
-                colorIncreaseAlpha.a = _intensityLevelIncreasingAlpha;
+                colorIncreaseAlpha.a = 1;
                 this.transform.GetComponent<Renderer>().materials[1].color = colorIncreaseAlpha;
 			}
 			else
@@ -105,11 +102,10 @@ public class RustyAnimationFinisher : MonoBehaviour {
 				{
                     // Fades the shock or burn overlay from alpha 1 to 0 over the first second
                     // after the burn ended.
-                    float _alphaTransition = Mathf.SmoothStep(1,0,getTime);
 					Color colorDecreaseAlpha;
 					//le vuelve a poner las plumas normal
 					colorDecreaseAlpha = this.transform.GetComponent<Renderer>().materials[1].color;
-                    colorDecreaseAlpha.a = _alphaTransition;
+                    colorDecreaseAlpha.a = Mathf.SmoothStep(1,0,getTime);
 					this.transform.GetComponent<Renderer>().materials[1].color = colorDecreaseAlpha;
 				}
 				
@@ -118,25 +114,22 @@ public class RustyAnimationFinisher : MonoBehaviour {
 				{
 
                     //intervalo de cambio de color entre la coordena roja
-                    float _intervalChangeRed = Mathf.SmoothStep(hittedColor.r,1,getTime);
 					Color colorSmooth;
 					//le cambio el color a las plumas de rusty
 					
 					colorSmooth = this.transform.GetComponent<Renderer>().materials[0].color;
-					colorSmooth.r = _intervalChangeRed;
+					colorSmooth.r = Mathf.SmoothStep(hittedColor.r,1,getTime);
 					this.transform.GetComponent<Renderer>().materials[0].color = colorSmooth;
 					
 					
                     //intervalo de cambio de color entre la coordena verde
-                    float _intervalChangeGreen = Mathf.SmoothStep(hittedColor.g,1,getTime);
 					colorSmooth = this.transform.GetComponent<Renderer>().materials[0].color;
-					colorSmooth.g = _intervalChangeGreen;
+					colorSmooth.g = Mathf.SmoothStep(hittedColor.g,1,getTime);
 					this.transform.GetComponent<Renderer>().materials[0].color = colorSmooth;
 					
 					//intervalo de cambio de color entre la coordena azul
-                    float _intervalChangeBlue = Mathf.SmoothStep(hittedColor.b,1,getTime);
 					colorSmooth = this.transform.GetComponent<Renderer>().materials[0].color;
-					colorSmooth.b = _intervalChangeBlue;
+					colorSmooth.b = Mathf.SmoothStep(hittedColor.b,1,getTime);
 					this.transform.GetComponent<Renderer>().materials[0].color = colorSmooth;
 				}
 			}
@@ -157,24 +150,21 @@ public class RustyAnimationFinisher : MonoBehaviour {
 				{
 
                     //intervalo de cambio de color entre la coordena roja
-                    float _intervalBlinkingRed = Mathf.SmoothStep(hittedColor.r,1,getTime);
 					Color colorSmoothI;
 					//le cambio el color a las plumas de rusty
 					
 					colorSmoothI = this.transform.GetComponent<Renderer>().materials[0].color;
-					colorSmoothI.r = _intervalBlinkingRed;
+					colorSmoothI.r = Mathf.SmoothStep(hittedColor.r,1,getTime);
 					this.transform.GetComponent<Renderer>().materials[0].color = colorSmoothI;
 					
                     //intervalo de cambio de color entre la coordena verde
-                    float _intervalBlinkingGreen = Mathf.SmoothStep(hittedColor.g,1,getTime);
 					colorSmoothI = this.transform.GetComponent<Renderer>().materials[0].color;
-					colorSmoothI.g = _intervalBlinkingGreen;
+					colorSmoothI.g = Mathf.SmoothStep(hittedColor.g,1,getTime);
 					this.transform.GetComponent<Renderer>().materials[0].color = colorSmoothI;
 					
 					//intervalo de cambio de color entre la coordena azul
-                    float _intervalBlinkingBlue = Mathf.SmoothStep(hittedColor.b,1,getTime);
 					colorSmoothI = this.transform.GetComponent<Renderer>().materials[0].color;
-					colorSmoothI.b = _intervalBlinkingBlue;
+					colorSmoothI.b = Mathf.SmoothStep(hittedColor.b,1,getTime);
 					this.transform.GetComponent<Renderer>().materials[0].color = colorSmoothI;
 				}
 				else
@@ -183,24 +173,21 @@ public class RustyAnimationFinisher : MonoBehaviour {
 					
 					//otro intervalo de cambios de colores pero quedando los valores en el color del golpe
 					//rojo
-                    float _intervalBlinkingReverseRed = Mathf.SmoothStep(1,hittedColor.r,getTime);
 					Color colorSmoothO;
 					//le cambio el color a las plumas de rusty
 					
 					colorSmoothO = this.transform.GetComponent<Renderer>().materials[0].color;
-					colorSmoothO.r = _intervalBlinkingReverseRed;
+					colorSmoothO.r = Mathf.SmoothStep(1,hittedColor.r,getTime);
 					this.transform.GetComponent<Renderer>().materials[0].color = colorSmoothO;
 					
                     //verde
-                    float _intervalBlinkingReverseGreen = Mathf.SmoothStep(1,hittedColor.g,getTime);
 					colorSmoothO = this.transform.GetComponent<Renderer>().materials[0].color;
-					colorSmoothO.g = _intervalBlinkingReverseGreen;
+					colorSmoothO.g = Mathf.SmoothStep(1,hittedColor.g,getTime);
 					this.transform.GetComponent<Renderer>().materials[0].color = colorSmoothO;
 					
 					//azul
-                    float _intervalBlinkingReverseBlue = Mathf.SmoothStep(1,hittedColor.b,getTime);
 					colorSmoothO = this.transform.GetComponent<Renderer>().materials[0].color;
-					colorSmoothO.b = _intervalBlinkingReverseBlue;
+					colorSmoothO.b = Mathf.SmoothStep(1,hittedColor.b,getTime);
 					this.transform.GetComponent<Renderer>().materials[0].color = colorSmoothO;
 				}
 				
@@ -316,8 +303,7 @@ public class RustyAnimationFinisher : MonoBehaviour {
     public virtual void ElectrickShockEndSound()
     {
         PlayerController _pc = (PlayerController)GameObject.FindGameObjectWithTag("Rusty").GetComponent(typeof(PlayerController));
-        GameObject target = _pc.electricSound.gameObject;
-		iTween.AudioTo(target, iTween.Hash("volume", 0, "time", 0.5f));
+		iTween.AudioTo(_pc.electricSound.gameObject, iTween.Hash("volume", 0, "time", 0.5f));
     }
 	//sonido de las aletas del pelicano, puesto en la animación
     public virtual void StarFlapping()
@@ -332,8 +318,7 @@ public class RustyAnimationFinisher : MonoBehaviour {
     }
     public virtual void EndFlapping()
     {
-        GameObject flappingTarget = flappingAudio.gameObject;
-        iTween.AudioTo(flappingTarget, iTween.Hash("volume", 0, "time", 0.5f));
+        iTween.AudioTo(flappingAudio.gameObject, iTween.Hash("volume", 0, "time", 0.5f));
     }
 	
 	//cuando termina la animación de gas

@@ -217,7 +217,7 @@ public class SpawnerBehaviour : MonoBehaviour {//spawn behaviour
 
     public void  SpawnCheckPoint()
     {
-        var newPiece = GameObject.Instantiate(currentPiece, transform.position, transform.rotation);
+        GameObject.Instantiate(currentPiece, transform.position, transform.rotation);
     }
 
 
