@@ -46,19 +46,19 @@ public class GameInfo : MonoBehaviour
 	
 	public virtual void OnGUI ()
 	{
-		float a = 0.001f*Screen.height;
+		float scale = 0.001f*Screen.height;
 		#region UI
 		// Labels are drawn before GUI.matrix is set, so they use raw screen pixels scaled by
 		// Screen.height. At a height of 1000, a = 1 and the font size is 25.
 		if(!GUISettingss.relaxMode && Instructions.showInst==false){
 		guiFont.fontSize = (int)(Screen.height*0.025f);
 		
-		GUI.Label(new Rect(Screen.width*0.5f-310*a, Screen.height*0.883f, Screen.height*0.2f, Screen.height*0.1f), LanguageManager.GetText("Oxygen"),guiFont);
-		GUI.Label(new Rect(Screen.width*0.5f-310*a, Screen.height*0.924f, Screen.height*0.2f, Screen.height*0.1f), LanguageManager.GetText("Energy"),guiFont);
+		GUI.Label(new Rect(Screen.width*0.5f-310*scale, Screen.height*0.883f, Screen.height*0.2f, Screen.height*0.1f), LanguageManager.GetText("Oxygen"),guiFont);
+		GUI.Label(new Rect(Screen.width*0.5f-310*scale, Screen.height*0.924f, Screen.height*0.2f, Screen.height*0.1f), LanguageManager.GetText("Energy"),guiFont);
 		
 		guiFont.fontSize = (int)(Screen.height*0.035f);
 		
-		GUI.Label(new Rect(Screen.width*0.5f+150*a, Screen.height*0.875f, Screen.height*0.2f, Screen.height*0.1f), PlayerController.coins +"  "+ LanguageManager.GetText("Coins"), guiFont);
+		GUI.Label(new Rect(Screen.width*0.5f+150*scale, Screen.height*0.875f, Screen.height*0.2f, Screen.height*0.1f), PlayerController.coins +"  "+ LanguageManager.GetText("Coins"), guiFont);
 		
 		}
 		#endregion

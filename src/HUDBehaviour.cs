@@ -46,8 +46,8 @@ public class HUDBehaviour : MonoBehaviour
 
 		if(!Instructions.showInst)
 		{
-			foreach(Transform T in this.transform)
-			T.gameObject.SetActive(false);
+			foreach(Transform child in this.transform)
+			child.gameObject.SetActive(false);
 		}
 	}
 
@@ -69,13 +69,13 @@ public class HUDBehaviour : MonoBehaviour
 
 	public virtual  void EnableHUD ()
 	{
-		foreach(Transform T in this.transform)
-		T.gameObject.SetActive(true);
+		foreach(Transform child in this.transform)
+		child.gameObject.SetActive(true);
 	}
 
 	public virtual  void EnergySystem (float percentage)
 	{
-		GameObject gO = null;
+		GameObject target = null;
 		PlayerController PC = (PlayerController)GameObject.FindGameObjectWithTag("Rusty").GetComponent(typeof(PlayerController));
 		energyFlag = true;
 		
@@ -95,7 +95,7 @@ public class HUDBehaviour : MonoBehaviour
 			else
 			percentage = (percentage + energyBar.localScale.x);
 			
-			gO = energyBar.gameObject;
+			target = energyBar.gameObject;
 		}
 		else
 		{
@@ -104,11 +104,11 @@ public class HUDBehaviour : MonoBehaviour
 			else
 			percentage = (percentage + HUDContainer.localScale.x);
 			
-			gO = HUDContainer.gameObject;
+			target = HUDContainer.gameObject;
 		}
 		
 		iTween.ScaleTo (
-			gO, new Hashtable {
+			target, new Hashtable {
 				{"x", percentage},
 				{"time", 1},
 				{"islocal", true},

@@ -67,10 +67,10 @@ public class HazzardBehaviour : MonoBehaviour
 		{
 			// A crab spawned within 5 units of another Hazard removes its whole spawn group, two
 			// parents up, so hazards never overlap.
-			Collider[] array = Physics.OverlapSphere(transform.position, 5f);
-			for (int i = 0; i < array.Length; i++)
+			Collider[] nearby = Physics.OverlapSphere(transform.position, 5f);
+			for (int i = 0; i < nearby.Length; i++)
 			{
-				if (array[i].tag == "Hazard")
+				if (nearby[i].tag == "Hazard")
 				{
 					UnityEngine.Object.Destroy(transform.parent.parent.gameObject);
 					break;
@@ -228,22 +228,22 @@ public class HazzardBehaviour : MonoBehaviour
 		// The splash spawns at the group root, then is re-parented under particleRot and offset in
 		// x by hazardRoot's local x. The offset is added after parenting, so it applies in
 		// particleRot's space.
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(waterSplashParticleUp, transform.parent.parent.position, transform.parent.parent.localRotation);
-		gameObject.transform.parent = particleRot;
-		gameObject.transform.rotation = particleRot.rotation;
-		Vector3 localPosition = gameObject.transform.localPosition;
-		localPosition.x = gameObject.transform.localPosition.x + hazardRoot.localPosition.x;
-		gameObject.transform.localPosition = localPosition;
+		GameObject splash = UnityEngine.Object.Instantiate<GameObject>(waterSplashParticleUp, transform.parent.parent.position, transform.parent.parent.localRotation);
+		splash.transform.parent = particleRot;
+		splash.transform.rotation = particleRot.rotation;
+		Vector3 localPosition = splash.transform.localPosition;
+		localPosition.x = splash.transform.localPosition.x + hazardRoot.localPosition.x;
+		splash.transform.localPosition = localPosition;
 	}
 
 	public virtual void WaterSplashDown()
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(waterSplashParticleDown, transform.parent.parent.position, transform.parent.parent.localRotation);
-		gameObject.transform.parent = particleRot;
-		gameObject.transform.rotation = particleRot.rotation;
-		Vector3 localPosition = gameObject.transform.localPosition;
-		localPosition.x = gameObject.transform.localPosition.x + hazardRoot.localPosition.x;
-		gameObject.transform.localPosition = localPosition;
+		GameObject splash = UnityEngine.Object.Instantiate<GameObject>(waterSplashParticleDown, transform.parent.parent.position, transform.parent.parent.localRotation);
+		splash.transform.parent = particleRot;
+		splash.transform.rotation = particleRot.rotation;
+		Vector3 localPosition = splash.transform.localPosition;
+		localPosition.x = splash.transform.localPosition.x + hazardRoot.localPosition.x;
+		splash.transform.localPosition = localPosition;
 	}
 
 	public virtual void WaterSplashSound()

@@ -267,14 +267,14 @@ public class InputManager : MonoBehaviour
 		{
 			// Analog triggers share one axis, leftTrigger: above 0.7 is the left trigger and below
 			// -0.7 is the right. With this mapping, rightTrigger is never read.
-			float axis2 = Input.GetAxis(leftTrigger);
+			float trigger = Input.GetAxis(leftTrigger);
 			if (buttonName == "SLB")
 			{
-				return axis2 > 0.7f;
+				return trigger > 0.7f;
 			}
 			if (buttonName == "SRB")
 			{
-				return axis2 < -0.7f;
+				return trigger < -0.7f;
 			}
 		}
 		else
@@ -393,14 +393,14 @@ public class InputManager : MonoBehaviour
 		}
 		if (analogTriggers)
 		{
-			float axis2 = Input.GetAxis(leftTrigger);
+			float trigger = Input.GetAxis(leftTrigger);
 			if (buttonName == "SLB")
 			{
-				return AnalogEdge(buttonName, axis2 > 0.7f, true);
+				return AnalogEdge(buttonName, trigger > 0.7f, true);
 			}
 			if (buttonName == "SRB")
 			{
-				return AnalogEdge(buttonName, axis2 < -0.7f, true);
+				return AnalogEdge(buttonName, trigger < -0.7f, true);
 			}
 		}
 		else
@@ -515,14 +515,14 @@ public class InputManager : MonoBehaviour
 		}
 		if (analogTriggers)
 		{
-			float axis2 = Input.GetAxis(leftTrigger);
+			float trigger = Input.GetAxis(leftTrigger);
 			if (buttonName == "SLB")
 			{
-				return AnalogEdge(buttonName, axis2 > 0.7f, false);
+				return AnalogEdge(buttonName, trigger > 0.7f, false);
 			}
 			if (buttonName == "SRB")
 			{
-				return AnalogEdge(buttonName, axis2 < -0.7f, false);
+				return AnalogEdge(buttonName, trigger < -0.7f, false);
 			}
 		}
 		else

@@ -71,13 +71,13 @@ public class Instructions : MonoBehaviour
 		// frame. The isPlaying check keeps the song from restarting while it plays.
 		if ((showInst && Input.anyKeyDown) || !GUISettingss.showInstructions)
 		{
-			HUDBehaviour hUDBehaviour = (HUDBehaviour)GameObject.FindGameObjectWithTag("HUD").GetComponent(typeof(HUDBehaviour));
-			GameObject gameObject = Camera.main.transform.Find("SongVoice").gameObject;
-			hUDBehaviour.EnableHUD();
-			if (!gameObject.GetComponent<Animation>().isPlaying)
+			HUDBehaviour hud = (HUDBehaviour)GameObject.FindGameObjectWithTag("HUD").GetComponent(typeof(HUDBehaviour));
+			GameObject songVoice = Camera.main.transform.Find("SongVoice").gameObject;
+			hud.EnableHUD();
+			if (!songVoice.GetComponent<Animation>().isPlaying)
 			{
-				gameObject.GetComponent<Animation>().Rewind();
-				gameObject.GetComponent<Animation>().Play();
+				songVoice.GetComponent<Animation>().Rewind();
+				songVoice.GetComponent<Animation>().Play();
 			}
 			showInst = false;
 		}

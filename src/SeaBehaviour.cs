@@ -144,16 +144,16 @@ public class SeaBehaviour : MonoBehaviour
             if (valueToFlag)
             {
                 //se hace el efecto visible del oleaje cambiando a través del intervalo los valores deseados
-                Hashtable targetT1 = new Hashtable();
-                targetT1.Add("from", xRotation);
-                targetT1.Add("to", toValue);
-                targetT1.Add("onupdate", "SeaStop_Move");
-                targetT1.Add("time", 1.5f);
-                targetT1.Add("onComplete", "ReachSpeed");
+                Hashtable speedTween = new Hashtable();
+                speedTween.Add("from", xRotation);
+                speedTween.Add("to", toValue);
+                speedTween.Add("onupdate", "SeaStop_Move");
+                speedTween.Add("time", 1.5f);
+                speedTween.Add("onComplete", "ReachSpeed");
 
                 // Tweens xRotation to the new speed over 1.5 seconds through SeaStop_Move, then
                 // calls ReachSpeed.
-                iTween.ValueTo(gameObject, targetT1);
+                iTween.ValueTo(gameObject, speedTween);
                 valueToFlag = false;
             }
 

@@ -68,7 +68,7 @@ public class SpawnerBehaviour : MonoBehaviour {//spawn behaviour
             GameObject newStarFish = null;
             GameObject newCrab = null;
             //Spawns fishes
-            PieceInfo fishCp =null;
+            PieceInfo newPieceInfo =null;
             
             newPiece = GameObject.Instantiate(currentPiece, transform.position, transform.rotation) as GameObject;//New piece result
             newAlgae = GameObject.Instantiate(algae, transform.position, transform.rotation) as GameObject;
@@ -79,7 +79,7 @@ public class SpawnerBehaviour : MonoBehaviour {//spawn behaviour
             // Crab and starfish hang under the algae.
             newCrab.transform.parent = newStarFish.transform.parent = newAlgae.transform;
             
-            fishCp = newPiece.GetComponent(typeof(PieceInfo)) as PieceInfo;//Get new piece component
+            newPieceInfo = newPiece.GetComponent(typeof(PieceInfo)) as PieceInfo;//Get new piece component
 
             if (newPiece.tag == "Island" || newPiece.tag == "Boat" || newPiece.tag == "Veleros")
             {
@@ -91,8 +91,8 @@ public class SpawnerBehaviour : MonoBehaviour {//spawn behaviour
             {
                 // Child 0 is skipped: Random.Range on ints excludes the maximum, so the index runs
                 // from 1 to childCount - 1. CoastSpawner uses child 0 as the coast anchor.
-                var tentaclePosition = Random.Range(1, transform.childCount);
-                newPiece.transform.position = transform.GetChild(tentaclePosition).position;
+                var lane = Random.Range(1, transform.childCount);
+                newPiece.transform.position = transform.GetChild(lane).position;
                 
                 if (GameInfo.difficulty == GameDifficulty.extreme || GameInfo.difficulty == GameDifficulty.impossible)
                 {
@@ -132,7 +132,7 @@ public class SpawnerBehaviour : MonoBehaviour {//spawn behaviour
                 
                 if (Random.Range(0, 2) == 1)
                 {
-                    var fishWeb = GameObject.Instantiate(fishCp.fishWeb, this.transform.position, this.transform.rotation) as GameObject;
+                    var fishWeb = GameObject.Instantiate(newPieceInfo.fishWeb, this.transform.position, this.transform.rotation) as GameObject;
                     fishRotation = fishWeb.transform.eulerAngles.x - 1f;
                     fishAngles = fishWeb.transform.eulerAngles;
                     fishAngles.x = fishRotation;
@@ -171,9 +171,9 @@ public class SpawnerBehaviour : MonoBehaviour {//spawn behaviour
             }
             else
             {
-                // fishCp comes from the piece just spawned, so every piece prefab needs a
+                // newPieceInfo comes from the piece just spawned, so every piece prefab needs a
                 // PieceInfo with a non-empty testList.
-                currentPiece = fishCp.testList[Random.Range(0, fishCp.testList.length)] as GameObject; //sets next piece
+                currentPiece = newPieceInfo.testList[Random.Range(0, newPieceInfo.testList.length)] as GameObject; //sets next piece
             }
             
         }
@@ -194,11 +194,11 @@ public class SpawnerBehaviour : MonoBehaviour {//spawn behaviour
         {
             // The last two children are never picked, so the final child set apart below always
             // survives.
-            var ev = Random.Range(0, wavesClose.transform.childCount-2);
-            Destroy(wavesClose.transform.GetChild(ev).gameObject);
+            var wave = Random.Range(0, wavesClose.transform.childCount-2);
+            Destroy(wavesClose.transform.GetChild(wave).gameObject);
             // Destroy only acts at frame end, so the child is detached at once; otherwise
             // childCount and the indices used below would still include it.
-            wavesClose.transform.GetChild(ev).parent = null;
+            wavesClose.transform.GetChild(wave).parent = null;
         }
 
         Vector3 waveAngles;

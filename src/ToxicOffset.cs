@@ -6,15 +6,15 @@ public class ToxicOffset : MonoBehaviour {
 	void Update () {
 		if(transform.name == "TOXIC WASTE")
 		{
-			Vector3 rot =gameObject.transform.GetComponent<Renderer>().material.mainTextureOffset;
-	        	rot.y=offset;
-	        	gameObject.transform.GetComponent<Renderer>().material.mainTextureOffset= rot;  
+			Vector3 textureOffset =gameObject.transform.GetComponent<Renderer>().material.mainTextureOffset;
+	        	textureOffset.y=offset;
+	        	gameObject.transform.GetComponent<Renderer>().material.mainTextureOffset= textureOffset;  
 		}
 		else if(transform.name == "Nubes")
 		{
-			Vector3 rss =gameObject.transform.GetComponent<Renderer>().materials[2].mainTextureOffset;
-	        	rss.x=offset;
-	        	gameObject.transform.GetComponent<Renderer>().materials[2].mainTextureOffset= rss; 
+			Vector3 textureOffset =gameObject.transform.GetComponent<Renderer>().materials[2].mainTextureOffset;
+	        	textureOffset.x=offset;
+	        	gameObject.transform.GetComponent<Renderer>().materials[2].mainTextureOffset= textureOffset; 
 		}
 		
 	        	

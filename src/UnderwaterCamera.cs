@@ -22,16 +22,16 @@ public class UnderwaterCamera : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		isUnderwater = false;
-		foreach (AudioSource ua in audioSourcesControl)
+		foreach (AudioSource source in audioSourcesControl)
 		{
 			
-			if(ua.name == "ElectricSound" || ua.name =="WindLoop")
+			if(source.name == "ElectricSound" || source.name =="WindLoop")
 			{
-				ua.GetComponent<AudioSource>().volume = GUISettingss.volumeFX * 0.5f;
+				source.GetComponent<AudioSource>().volume = GUISettingss.volumeFX * 0.5f;
 			}
 			else
 			{
-				ua.GetComponent<AudioSource>().volume = GUISettingss.volumeFX;
+				source.GetComponent<AudioSource>().volume = GUISettingss.volumeFX;
 			}
 		}
 		

@@ -7,9 +7,9 @@ public float waveX= 0;
 		
 		waveX = 0.05f * Mathf.Sin(Time.time*1);
 		 
-        Vector3 rot =gameObject.GetComponent<Renderer>().material.mainTextureOffset;
-        rot.x=waveX;
-        gameObject.GetComponent<Renderer>().material.mainTextureOffset= rot;  
+        Vector3 textureOffset =gameObject.GetComponent<Renderer>().material.mainTextureOffset;
+        textureOffset.x=waveX;
+        gameObject.GetComponent<Renderer>().material.mainTextureOffset= textureOffset;  
 		
 	}
 }
