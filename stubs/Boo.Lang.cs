@@ -23,9 +23,3 @@ namespace Boo.Lang
 		}
 	}
 }
-
-namespace Boo.Lang.Runtime
-{
-	// The scripts name this namespace; they use nothing in it.
-	static class RuntimeServices { }
-}
