@@ -105,11 +105,11 @@ public class InputManager : MonoBehaviour
 		string[] joystickNames = Input.GetJoystickNames();
 		if (Application.platform == RuntimePlatform.OSXEditor)
 		{
-			InputManager.SetPS3Pad();
+			SetPS3Pad();
 		}
 		if (Application.platform == RuntimePlatform.OSXPlayer)
 		{
-			InputManager.SetPS3Pad();
+			SetPS3Pad();
 		}
 		if (Application.platform == RuntimePlatform.WindowsPlayer)
 		{
@@ -117,18 +117,18 @@ public class InputManager : MonoBehaviour
 		}
 		if (Application.platform == RuntimePlatform.Android)
 		{
-			InputManager.SetSamsungPAD();
+			SetSamsungPAD();
 		}
 		if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
-			InputManager.SetMocaPad();
+			SetMocaPad();
 		}
 		if (joystickNames.Length > 0)
 		{
 			UnityEngine.Debug.Log("Connected Controller: " + joystickNames[0]);
 			if (joystickNames[0].Contains("PLAYSTATION"))
 			{
-				InputManager.SetPS3Pad();
+				SetPS3Pad();
 			}
 			if (joystickNames[0].Contains("XBOX"))
 			{
@@ -136,7 +136,7 @@ public class InputManager : MonoBehaviour
 			}
 			if (joystickNames[0].Contains("Samsung"))
 			{
-				InputManager.SetSamsungPAD();
+				SetSamsungPAD();
 			}
 			return true;
 		}
@@ -151,28 +151,28 @@ public class InputManager : MonoBehaviour
 	{
 		if (axisName == "LX")
 		{
-			return Input.GetAxis(InputManager.leftStickX);
+			return Input.GetAxis(leftStickX);
 		}
 		if (axisName == "LY")
 		{
 			// Y axes are negated, so pushing a stick up gives a positive value.
-			return 0f - Input.GetAxis(InputManager.leftStickY);
+			return -Input.GetAxis(leftStickY);
 		}
 		if (axisName == "RX")
 		{
-			return Input.GetAxis(InputManager.rightStickX);
+			return Input.GetAxis(rightStickX);
 		}
 		if (axisName == "RY")
 		{
-			return 0f - Input.GetAxis(InputManager.rightStickY);
+			return -Input.GetAxis(rightStickY);
 		}
 		if (axisName == "LT")
 		{
-			return Input.GetAxis(InputManager.leftTrigger);
+			return Input.GetAxis(leftTrigger);
 		}
 		if (axisName == "RT")
 		{
-			return Input.GetAxis(InputManager.rightTrigger);
+			return Input.GetAxis(rightTrigger);
 		}
 		return 0f;
 	}
