@@ -49,7 +49,7 @@ public class GameInfo : MonoBehaviour
 		float scale = 0.001f*Screen.height;
 		#region UI
 		// Labels are drawn before GUI.matrix is set, so they use raw screen pixels scaled by
-		// Screen.height. At a height of 1000, a = 1 and the font size is 25.
+		// Screen.height. At a height of 1000, scale = 1 and the font size is 25.
 		if(!GUISettingss.relaxMode && Instructions.showInst==false){
 		guiFont.fontSize = (int)(Screen.height*0.025f);
 		
